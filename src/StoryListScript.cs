@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Lays story covers out in a grid whose cell width follows the panel width and whose height
+/// follows itemRatio.
+/// </summary>
+public class StoryListScript : UGUIBehaviour
+{
+  private static float itemRatio = 0.66f; //width/height
+
+  private GridLayoutGroup gridGroup;
+
+  private int itemCount;
+
+
+  public GameObject StoryItemPrefab;
+
+
+  // Use this for initialization
+  private void Start()
+  {
+    // Waits until Stories and StoryInfos differ in count, then builds one cover per story.
+    Singleton<CoroutineManager>.Instance.DoAction(CoroutineRunner.WaitBeforeAction(
+      () => Singleton<StoryManager>.Instance.Stories.Count != Singleton<StoryManager>.Instance.StoryInfos.Count,
+      () =>
+      {
+        itemCount = Singleton<StoryManager>.Instance.Stories.Count;
+        gridGroup = GetComponent<GridLayoutGroup>();
+        for (var i = 0; i < itemCount; i++)
+        {
+          var storyData = Singleton<StoryManager>.Instance.Stories[i];
+          var storyItem = UGUIUtils.Add<StoryCoverScript>(StoryItemPrefab, transform);
+          storyItem.SetStoryData(storyData);
+          storyItem.rectTransform.anchoredPosition = Vector2.zero;
+        }
+
+        Relayout();
+      }));
+  }
+
+  // Update is called once per frame
+  private void Update()
+  {
+    Relayout();
+  }
+
+  private void Relayout()
+  {
+    if (gridGroup != null)
+    {
+      // Two columns with spacing 10 in a 410-wide panel give cells 200 wide; at ratio 0.66 they
+      // are about 303 tall.
+      var tempX = (rectTransform.rect.size.x - gridGroup.spacing.x) / gridGroup.constraintCount;
+      var tempY = tempX / itemRatio;
+
+      var cellSize = new Vector2(tempX, tempY);
+      // Changes under 5 units are ignored, so the per-frame call does not rewrite the grid or the
+      // height on every frame.
+      if (Vector2.Distance(gridGroup.cellSize, cellSize) > 5.0f)
+      {
+        gridGroup.cellSize = cellSize;
+        // Integer division drops a partial last row; the extra 0.15 row adds some slack at the
+        // bottom.
+        var tempHeight = (itemCount / gridGroup.constraintCount + .15f) * (tempY + gridGroup.spacing.y);
+        rectTransform.sizeDelta = new Vector2(0, tempHeight);
+        Log.d(" cell size:" + gridGroup.cellSize + "\nscreen size:" + Screen.width + " " + Screen.height);
+      }
+    }
+  }
+}
