@@ -20,7 +20,8 @@ public class StoryListScript : UGUIBehaviour
   // Use this for initialization
   private void Start()
   {
-    // Waits until Stories and StoryInfos differ in count, then builds one cover per story.
+    // Waits while Stories and StoryInfos still differ in count (the stories are still loading),
+    // then builds one cover per story.
     Singleton<CoroutineManager>.Instance.DoAction(CoroutineRunner.WaitBeforeAction(
       () => Singleton<StoryManager>.Instance.Stories.Count != Singleton<StoryManager>.Instance.StoryInfos.Count,
       () =>

@@ -1,0 +1,43 @@
+using System;
+using ImageAndVideoPicker;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The start: does Unity's part. Loads the launch scene and runs frames until the home screen is
+/// up; then each line typed names a button to tap, after which five seconds of frames run and the
+/// loaded scenes are printed. The optional argument is the photo that the gallery hands back.
+/// </summary>
+public static class Program
+{
+  public static void Main(string[] args)
+  {
+    Gallery.PhotoPath = args.Length > 0 ? args[0] : string.Empty;
+    Layouts.Register();
+    StartHome();
+    Engine.PrintScenes();
+    Console.WriteLine("Type a button to tap: RateUs, Store, PrivacyPolicy, Logo, Selfie, Video, Album, Comic, Ok, Close");
+    string line;
+    while ((line = Console.ReadLine()) != null)
+    {
+      Engine.Tap(line.Trim());
+      Engine.Run(5);
+      Engine.PrintScenes();
+    }
+  }
+
+  /// <summary>
+  /// Loads the launch scene and runs frames until the home screen is up and takes taps, for a
+  /// minute at most.
+  /// </summary>
+  public static void StartHome()
+  {
+    SceneManager.LoadScene(C.LAUNCH_SCENE_NAME);
+    var end = Time.time + 60;
+    while ((!SceneManager.Loaded.Contains(C.HOME_SCENE_NAME) || !EventSystem.current.enabled) && Time.time < end)
+    {
+      Engine.Frame();
+    }
+  }
+}

@@ -1,0 +1,7 @@
+public enum StoryViewType
+{
+  StoryList,
+  StoryPreview,
+  StoryEdit,
+  StoryPlay
+}
