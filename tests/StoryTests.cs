@@ -5,7 +5,11 @@ using Xunit;
 
 public class StoryTests : EngineTest
 {
-  StoryManager m_Stories = Singleton<StoryManager>.Instance;
+  // Read after the base constructor has set the screen that the configuration reads.
+  StoryManager m_Stories
+  {
+    get { return Singleton<StoryManager>.Instance; }
+  }
 
   [Fact]
   public void BothStoriesLoadWithTheirPositionAsId()
