@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ImageAndVideoPicker;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -7,13 +8,16 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// The start: does Unity's part. Loads the launch scene and runs frames until the home screen is
 /// up; then each line typed names a button to tap, after which five seconds of frames run and the
-/// loaded scenes are printed. The optional argument is the photo that the gallery hands back.
+/// loaded scenes are printed. The optional arguments: the photo that the gallery hands back, and
+/// --deny for a permission dialog that denies.
 /// </summary>
 public static class Program
 {
   public static void Main(string[] args)
   {
-    Gallery.PhotoPath = args.Length > 0 ? args[0] : string.Empty;
+    var photo = args.Where(a => a != "--deny").ToArray();
+    PermissionPlugin.Deny = photo.Length < args.Length;
+    Gallery.PhotoPath = photo.Length > 0 ? photo[0] : string.Empty;
     Layouts.Register();
     StartHome();
     Engine.PrintScenes();

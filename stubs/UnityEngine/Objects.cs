@@ -16,6 +16,11 @@ namespace UnityEngine
     /// <summary>
     /// A destroyed object tests false, as in Unity.
     /// </summary>
+    public override string ToString()
+    {
+      return name + " (" + GetType().FullName + ")";
+    }
+
     public static implicit operator bool(Object o)
     {
       return o != null && !o.m_Destroyed;
