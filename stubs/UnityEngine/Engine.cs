@@ -51,11 +51,15 @@ namespace UnityEngine
 
     internal static void Awake(MonoBehaviour mb)
     {
+      if (mb == null)
+      {
+        return;
+      }
       if (s_Pending != null)
       {
         s_Pending.Add(mb);
       }
-      else if (mb != null)
+      else
       {
         Call(mb, "Awake");
       }
