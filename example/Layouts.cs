@@ -37,12 +37,13 @@ public static class Layouts
     {
       var panel = Ui<RectTransform>("Panel", null);
       panel.sizeDelta = new Vector2(410, 1200);
-      var grid = Ui<GridLayoutGroup>("StoryList", panel);
+      var list = Ui<RectTransform>("StoryList", panel);
+      list.anchorMin = new Vector2(0, 1);
+      list.anchorMax = new Vector2(1, 1);
+      var grid = list.gameObject.AddComponent<GridLayoutGroup>();
       grid.spacing = new Vector2(10, 10);
       grid.constraintCount = 2;
-      ((RectTransform)grid.transform).anchorMin = new Vector2(0, 1);
-      ((RectTransform)grid.transform).anchorMax = new Vector2(1, 1);
-      grid.gameObject.AddComponent<StoryListScript>().StoryItemPrefab = cover;
+      list.gameObject.AddComponent<StoryListScript>().StoryItemPrefab = cover;
     };
   }
 
