@@ -158,8 +158,8 @@ public class GameConfig
     /// filter arrays hold ten entries, so indices 0..9 are valid.
     /// </summary>
     private static string[] openMouthFilterVOs = new string[] { "1-1 balloon", "2-1 rainbow hats", "3-1big surprise",
-                                    "4-1 rainy day", "5-1 colorful candy rain", "6-1 rainbow party time","9-1 look out for the ball",
-                                     "8-1 come on cheerleader", string.Empty, string.Empty};
+                                    "4-1 rainy day", "5-1 colorful candy rain", "6-1 rainbow party time", string.Empty,
+                                     "8-1 come on cheerleader", "9-1 look out for the ball", string.Empty};
 
     private static string[] closeMouthFilterVOs = new string[] { "1-2 unexpected", "2-2 sunflower garden", string.Empty, string.Empty,
                                     "5-2 it is delicious", string.Empty, string.Empty, "8-2 huhhuh", string.Empty, "10-2 butterflies"};

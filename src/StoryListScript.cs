@@ -61,9 +61,9 @@ public class StoryListScript : UGUIBehaviour
       if (Vector2.Distance(gridGroup.cellSize, cellSize) > 5.0f)
       {
         gridGroup.cellSize = cellSize;
-        // Integer division drops a partial last row; the extra 0.15 row adds some slack at the
+        // A partial last row counts as a whole row; the extra 0.15 row adds some slack at the
         // bottom.
-        var tempHeight = (itemCount / gridGroup.constraintCount + .15f) * (tempY + gridGroup.spacing.y);
+        var tempHeight = ((itemCount + gridGroup.constraintCount - 1) / gridGroup.constraintCount + .15f) * (tempY + gridGroup.spacing.y);
         rectTransform.sizeDelta = new Vector2(0, tempHeight);
         Log.d(" cell size:" + gridGroup.cellSize + "\nscreen size:" + Screen.width + " " + Screen.height);
       }

@@ -29,7 +29,7 @@ public class ConfigTests : EngineTest
   [Fact]
   public void FilterVoicesAndAudioPaths()
   {
-    Assert.Equal(string.Empty, C.GetOpenMouthFilterVoice(8));
+    Assert.Equal(string.Empty, C.GetOpenMouthFilterVoice(9));
     Assert.Equal("Audios/VoiceOver/Filter/10-2 butterflies", C.GetCloseMouthFilterVoice(9));
     Assert.Equal("Audios/FilterBGM/Happy Day", C.GetFilterAudioPath("Happy Day.mp3"));
     Assert.Equal("Audios/VoiceOver/VO_logo", C.GetVoiceOverAudioPath("VO_logo.mp3"));

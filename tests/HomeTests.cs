@@ -105,6 +105,12 @@ public class HomeTests : EngineTest
     var cell = list.GetComponent<GridLayoutGroup>().cellSize;
     Assert.Equal(200, cell.x, 3);
     Assert.InRange(cell.y, 303, 303.1);
+
+    // Three columns leave the two covers in a partial row, which still gets a whole row's height.
+    var grid = list.GetComponent<GridLayoutGroup>();
+    grid.constraintCount = 3;
+    Engine.Run(1);
+    Assert.InRange(list.GetComponent<RectTransform>().sizeDelta.y, grid.cellSize.y + grid.spacing.y, 2 * grid.cellSize.y);
   }
 
   [Fact]
