@@ -102,12 +102,11 @@ public class HomeTests : EngineTest
     var list = Engine.Find("StoryList");
     var titles = Enumerable.Range(0, list.transform.childCount).Select(i => list.transform.GetChild(i).GetComponent<StoryCoverScript>().Title.text);
     Assert.Equal(new[] { "Sunny Garden", "Rainy Day" }, titles);
-    var cell = list.GetComponent<GridLayoutGroup>().cellSize;
-    Assert.Equal(200, cell.x, 3);
-    Assert.InRange(cell.y, 303, 303.1);
+    var grid = list.GetComponent<GridLayoutGroup>();
+    Assert.Equal(200, grid.cellSize.x, 3);
+    Assert.InRange(grid.cellSize.y, 303, 303.1);
 
     // Three columns leave the two covers in a partial row, which still gets a whole row's height.
-    var grid = list.GetComponent<GridLayoutGroup>();
     grid.constraintCount = 3;
     Engine.Run(1);
     Assert.InRange(list.GetComponent<RectTransform>().sizeDelta.y, grid.cellSize.y + grid.spacing.y, 2 * grid.cellSize.y);

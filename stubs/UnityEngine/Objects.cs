@@ -13,14 +13,14 @@ namespace UnityEngine
     public virtual string name { get; set; }
     internal bool m_Destroyed;
 
-    /// <summary>
-    /// A destroyed object tests false, as in Unity.
-    /// </summary>
     public override string ToString()
     {
       return name + " (" + GetType().FullName + ")";
     }
 
+    /// <summary>
+    /// A destroyed object tests false, as in Unity.
+    /// </summary>
     public static implicit operator bool(Object o)
     {
       return o != null && !o.m_Destroyed;
