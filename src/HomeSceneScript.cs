@@ -69,7 +69,7 @@ public class HomeSceneScript : SceneBaseScript
       var spine = icon.transform.Find("SpineGameObject").gameObject;
       var spineAnim = spine.GetComponent<Spine.Unity.SkeletonGraphic>();
       var state = spineAnim.AnimationState;
-      state.SetAnimation(0, "animation", false);
+      state.SetAnimation(0, C.SPINE_ANIMATION_NAME, false);
     }
     // Colours change a tenth of a second after the animations start.
     yield return new WaitForSeconds(0.1f);
@@ -86,13 +86,13 @@ public class HomeSceneScript : SceneBaseScript
   {
     Singleton<CoroutineManager>.Instance.DoActionWithDelay(() =>
     {
-      ModuleManager.Instance.EnterModule("selfie1.0_home", false);
+      ModuleManager.Instance.EnterModule(C.MODULE_NAME_HOME, false);
       Debug.Log("Enter Home");
     }, 0.3f);
 
     LogoAnim.GetComponent<Button>().RemoveAllAndAddOnClickAction(() => 
     {
-      Singleton<AudioManager>.Instance.PlaySound("Audios/VoiceOver/VO_logo", AudioManager.SoundType.VoiceOver);
+      Singleton<AudioManager>.Instance.PlaySound(C.VO_LOGO, AudioManager.SoundType.VoiceOver);
     });
     StartCoroutine(RunLogo());
     StartCoroutine(ShowButtonIcon());
@@ -106,8 +106,8 @@ public class HomeSceneScript : SceneBaseScript
     Selfie.AddOnClickAction(ActionInfo.GetOne(() =>
     {
       CreateParticle(Selfie.transform);
-      Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu_katong5");
-    }, 0f, "Audios/SFX/anniu_katong5", AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
+      Singleton<AudioManager>.Instance.PlaySound(C.BTN_FUNCTION_CLICK);
+    }, 0f, C.BTN_FUNCTION_CLICK, AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
     {
       // The callback has to be assigned before the permission request, since the result is
       // delivered through it.
@@ -115,8 +115,8 @@ public class HomeSceneScript : SceneBaseScript
       {
         if (isOk)
         {
-          ModuleManager.Instance.EnterModule("selfie1.0_core_selfie", false);
-          LoadingSceneScript.DELAY_TIME = 0.5f;
+          ModuleManager.Instance.EnterModule(C.MODULE_NAME_SELFIE, false);
+          LoadingSceneScript.DELAY_TIME = C.SCENE_LOADING_TIME;
           LoadingSceneScript.SCENE_NAME = C.SELFIE_SCENE_NAME;
           Singleton<GameMgr>.Instance.LoadScene(C.LOADING_SCENE_NAME);
         }
@@ -125,33 +125,33 @@ public class HomeSceneScript : SceneBaseScript
         PluginManager.Instance.OnPermissionAction = null;    
       };
       PluginManager.Instance.permissiom.requestRuntimePermissions(101, 4L);
-    },C.BUTTON_ACTION_DELAY_WITH_SOUND, "Audios/VoiceOver/VO_selfie", AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
+    },C.BUTTON_ACTION_DELAY_WITH_SOUND, C.VO_SELFIE, AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
 
     Comic.AddOnClickAction(ActionInfo.GetOne(() =>
     {
       CreateParticle(Comic.transform);
-      Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu_katong5");
-    }, 0f, "Audios/SFX/anniu_katong5", AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
+      Singleton<AudioManager>.Instance.PlaySound(C.BTN_FUNCTION_CLICK);
+    }, 0f, C.BTN_FUNCTION_CLICK, AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
     {
-      ModuleManager.Instance.EnterModule("selfie1.0_core_comic", false);
+      ModuleManager.Instance.EnterModule(C.MODULE_NAME_COMIC, false);
       Destroy(m_Particles);
-      LoadingSceneScript.DELAY_TIME = 0.5f;
+      LoadingSceneScript.DELAY_TIME = C.SCENE_LOADING_TIME;
       LoadingSceneScript.SCENE_NAME = C.COMIC_SCENE_NAME;
       Singleton<GameMgr>.Instance.LoadScene(C.LOADING_SCENE_NAME);
-    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, "Audios/VoiceOver/VO_comic", AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
+    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, C.VO_COMIC, AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
 
     Video.AddOnClickAction(ActionInfo.GetOne(() =>
     {
       CreateParticle(Video.transform);
-      Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu_katong5");
-    }, 0f, "Audios/SFX/anniu_katong5", AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
+      Singleton<AudioManager>.Instance.PlaySound(C.BTN_FUNCTION_CLICK);
+    }, 0f, C.BTN_FUNCTION_CLICK, AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
     {
       PluginManager.Instance.OnPermissionAction = isOk =>
       {
         if (isOk)
         {
-          ModuleManager.Instance.EnterModule("selfie1.0_core_video", false);       
-          LoadingSceneScript.DELAY_TIME = 0.5f;
+          ModuleManager.Instance.EnterModule(C.MODULE_NAME_VIDEO, false);       
+          LoadingSceneScript.DELAY_TIME = C.SCENE_LOADING_TIME;
           LoadingSceneScript.SCENE_NAME = C.VIDEO_SCENE_NAME;
           Singleton<GameMgr>.Instance.LoadScene(C.LOADING_SCENE_NAME);
         }
@@ -160,13 +160,13 @@ public class HomeSceneScript : SceneBaseScript
       };
       PluginManager.Instance.permissiom.requestRuntimePermissions(101, 4L);
 
-    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, "Audios/VoiceOver/VO_record", AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
+    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, C.VO_RECORD, AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
 
     Album.AddOnClickAction(ActionInfo.GetOne(() =>
     {
       CreateParticle(Album.transform);
-      Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu_katong5");
-    }, 0f, "Audios/SFX/anniu_katong5", AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
+      Singleton<AudioManager>.Instance.PlaySound(C.BTN_FUNCTION_CLICK);
+    }, 0f, C.BTN_FUNCTION_CLICK, AudioManager.SoundType.SFX), ActionInfo.GetOne(() =>
     {
       // Album clears its particles before asking for permission as well as in the callback.
       if (m_Particles)
@@ -177,8 +177,8 @@ public class HomeSceneScript : SceneBaseScript
       {
         if (isOk)
         {
-          ModuleManager.Instance.EnterModule("selfie1.0_core_album", false);
-          Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu_katong5");
+          ModuleManager.Instance.EnterModule(C.MODULE_NAME_ALBUM, false);
+          Singleton<AudioManager>.Instance.PlaySound(C.BTN_FUNCTION_CLICK);
           Singleton<ImagePickerUtils>.Instance.PickOneImage(); 
         }
         if (m_Particles)
@@ -188,7 +188,7 @@ public class HomeSceneScript : SceneBaseScript
         PluginManager.Instance.OnPermissionAction = null;    
       };
       PluginManager.Instance.permissiom.requestRuntimePermissions(101, 8388608L);
-    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, "Audios/VoiceOver/VO_ablum", AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
+    }, C.BUTTON_ACTION_DELAY_WITH_SOUND, C.VO_ABLUM, AudioManager.SoundType.VoiceOver), BAT.ShakeScale);
     // Only later visits show the ad here; on the first visit Awake has already shown it.
     if (!firstIn)
     {
@@ -255,12 +255,12 @@ public class HomeSceneScript : SceneBaseScript
 
     Singleton<CoroutineManager >.Instance.DoActionWithDelay(() =>
     {
-      Singleton<AudioManager>.Instance.PlaySound("Audios/VoiceOver/VO_logo", AudioManager.SoundType.VoiceOver);
+      Singleton<AudioManager>.Instance.PlaySound(C.VO_LOGO, AudioManager.SoundType.VoiceOver);
     }, 4.0f);
 
     Debug.Log("HOMETIMES: " + HOME_TIMES);
     // Only the automatic prompt saves HasRated, so rating from the RateUs button does not stop it.
-    if (HOME_TIMES >= 3 && PlayerPrefs.GetInt("HasRated", 0) != 1)
+    if (HOME_TIMES >= C.HOME_TIMES_BEFORE_RATEUS && PlayerPrefs.GetInt(C.HasRated, 0) != 1)
     {
       Singleton<CoroutineManager>.Instance.DoActionWithDelay(() =>
       {
@@ -274,7 +274,7 @@ public class HomeSceneScript : SceneBaseScript
           }, true);
         rateUsWindow.SetOkAction(() =>
         {
-          PlayerPrefs.SetInt("HasRated", 1);
+          PlayerPrefs.SetInt(C.HasRated, 1);
           PluginManager.Instance.RateUs();
         }, () =>
         {
@@ -301,7 +301,7 @@ public class HomeSceneScript : SceneBaseScript
     var btnDest = camera.ScreenToWorldPoint(new Vector3(0f, Screen.height, 0)).y;
     storeIconHeight = -btnDest + 1.54f;
     StoreBtn.transform.SetPosY(storeIconHeight);
-    Singleton<AudioManager>.Instance.PlaySound("Audios/home bgm", AudioManager.SoundType.BackgroundMusic, true);
+    Singleton<AudioManager>.Instance.PlaySound(C.HOME_BGM, AudioManager.SoundType.BackgroundMusic, true);
   }
 
   protected override string GetSceneName()

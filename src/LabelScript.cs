@@ -40,7 +40,7 @@ public class LabelScript : UGUIBehaviour
         {
           // Input stays locked until the tween finishes, and ToUp flips only then.
           Freeze();
-          Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu-katong7");
+          Singleton<AudioManager>.Instance.PlaySound(C.GROOT_CLICK_SOUND_NAME);
           if (ToUp)
           {
             rectTransform.DOAnchorPosY(0, relateTime).OnComplete(() =>
@@ -85,7 +85,7 @@ public class LabelScript : UGUIBehaviour
 
   public void SwitchShow()
   {
-    Singleton<AudioManager>.Instance.PlaySound("Audios/SFX/anniu-katong7");
+    Singleton<AudioManager>.Instance.PlaySound(C.GROOT_CLICK_SOUND_NAME);
     Button.onClick.Invoke();
   }
 
