@@ -257,8 +257,7 @@ public class GameConfig
     }
     public static string GetStoryTexPath(string storyName, string imgName)
     {
-        string path = PathCombine(STORY_TEXTURE_ROOT, imgName);
-        return path;
+        return PathCombine(STORY_TEXTURE_ROOT, imgName);
     }
 
     public static string GetRandomBGM()
@@ -561,7 +560,7 @@ public class GameConfig
     /// </summary>
     public static string GetIAPID(string key)
     {
-        if (UnityEngine.Application.platform == RuntimePlatform.Android)
+        if (Application.platform == RuntimePlatform.Android)
         {
             // The platform code is read from a static field of the Android IAP manager object on
             // every call. Code 32 selects the _GP ids and any other value selects the _AM ids.

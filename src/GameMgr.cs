@@ -20,7 +20,7 @@ public class SceneData
     BackSceneName = C.HOME_SCENE_NAME;
     NextSceneName = C.HOME_SCENE_NAME;
     SceneTitle = string.Empty;
-    ContentType = global::ContentType.Texture;
+    ContentType = ContentType.Texture;
     SceneContent = string.Empty;
   }
 }

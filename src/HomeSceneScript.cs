@@ -67,9 +67,7 @@ public class HomeSceneScript : SceneBaseScript
     {
       var icon = transform.Find("Panel/FunctionGroup/Panel/" + iconNames[i]).gameObject;
       var spine = icon.transform.Find("SpineGameObject").gameObject;
-      var spineAnim = spine.GetComponent<Spine.Unity.SkeletonGraphic>();
-      var state = spineAnim.AnimationState;
-      state.SetAnimation(0, C.SPINE_ANIMATION_NAME, false);
+      spine.GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.SetAnimation(0, C.SPINE_ANIMATION_NAME, false);
     }
     // Colours change a tenth of a second after the animations start.
     yield return new WaitForSeconds(0.1f);
