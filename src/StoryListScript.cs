@@ -52,10 +52,10 @@ public class StoryListScript : UGUIBehaviour
     {
       // Two columns with spacing 10 in a 410-wide panel give cells 200 wide; at ratio 0.66 they
       // are about 303 tall.
-      var tempX = (rectTransform.rect.size.x - gridGroup.spacing.x) / gridGroup.constraintCount;
-      var tempY = tempX / itemRatio;
+      var cellWidth = (rectTransform.rect.size.x - gridGroup.spacing.x) / gridGroup.constraintCount;
+      var cellHeight = cellWidth / itemRatio;
 
-      var cellSize = new Vector2(tempX, tempY);
+      var cellSize = new Vector2(cellWidth, cellHeight);
       // Changes under 5 units are ignored, so the per-frame call does not rewrite the grid or the
       // height on every frame.
       if (Vector2.Distance(gridGroup.cellSize, cellSize) > 5.0f)
@@ -63,8 +63,8 @@ public class StoryListScript : UGUIBehaviour
         gridGroup.cellSize = cellSize;
         // A partial last row counts as a whole row; the extra 0.15 row adds some slack at the
         // bottom.
-        var tempHeight = ((itemCount + gridGroup.constraintCount - 1) / gridGroup.constraintCount + .15f) * (tempY + gridGroup.spacing.y);
-        rectTransform.sizeDelta = new Vector2(0, tempHeight);
+        var listHeight = ((itemCount + gridGroup.constraintCount - 1) / gridGroup.constraintCount + .15f) * (cellHeight + gridGroup.spacing.y);
+        rectTransform.sizeDelta = new Vector2(0, listHeight);
         Log.d(" cell size:" + gridGroup.cellSize + "\nscreen size:" + Screen.width + " " + Screen.height);
       }
     }
